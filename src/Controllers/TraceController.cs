@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
+using System.Web.Routing;
+
+
+namespace Tugas_APL.Controllers
+{
+    public class TraceController: ApiController
+    {
+        PersonModel persons = new PersonModel();
+        PositionModel positions = new PositionModel();
+        
+        [Route("api/Trace/{person_ID:int}"), HttpGet]
+        public (List<double[]>, List<int>) Get(int person_id)
+        {
+            List<double[]> res = new List<double[]>();
+            List<int> risky_place = new List<int>();
+            List<int> arr_idx = new List<int>();
+
+            foreach (var pos in positions.PositionTable)
+            {
+                if (pos.person_ID == person_id)
+                {
+                    arr_idx.Add(pos.position_ID);
+                    double[] cord = { pos._long, pos.lat };
+                    res.Add(cord);           
+                }
+            }
+
+            int[] idx = arr_idx.ToArray();
+
+            for (int i = 0; i < idx.Length; i++)
+            {
+                int flag_risky = 0;
+                double dist=-1;
+                foreach (var pos in positions.PositionTable)
+                {
+                    flag_risky = 1;
+                    if (pos.person_ID == person_id)
+                    {
+                        if (persons.PersonTable.Where(x => x.person_ID == person_id).SingleOrDefault().condition == 1)
+                        {
+                            continue;
+                        }
+                    }
+                    int check = idx[i];
+                    var checkPos = positions.PositionTable.Where(x => x.position_ID == check).SingleOrDefault();
+
+                    double lat_r = (pos.lat + checkPos.lat)/2;
+                    double rumus_x = 111132.954 - 559.822*Math.Cos(2*lat_r*Math.PI/180)+1.175*Math.Cos(4*lat_r*Math.PI/180);
+
+                    double rumus_y = 111132.950002827726326648015081882*Math.Cos(lat_r*Math.PI/180);
+
+                    double dlat = Math.Abs(pos.lat - checkPos.lat);
+                    double dlong = Math.Abs(pos._long - checkPos._long);
+
+                    dist = Math.Sqrt(Math.Pow(dlat * rumus_x, 2) + Math.Pow(dlong * rumus_y, 2));
+                    if (dist <= (double)100)
+                    {
+                        string hour1 = string.Format("{0:dd/MM/yyyy/HH}", pos.date_time);
+                        string hour2 = string.Format("{0:dd/MM/yyyy/HH}", checkPos.date_time);
+
+                        if (hour1.Equals(hour2))
+                        {
+                            long minsec1 = Math.Abs(long.Parse(string.Format("{0:mm}", pos.date_time)) - long.Parse(string.Format("{0:mm}", checkPos.date_time)));
+                            long minsec2 = Math.Abs(long.Parse(string.Format("{0:ss}", pos.date_time)) - long.Parse(string.Format("{0:ss}", checkPos.date_time)));
+                            long sec = minsec1*60+minsec2;
+                            
+                            if(sec <= 5*60)
+                            {
+                                flag_risky = 0;
+                                break;
+                            }
+                        }
+                    }                   
+                }
+                risky_place.Add(flag_risky);
+            }
+
+            return (res, risky_place);
+        }
+
+        [Route("api/trace/{person_ID:int}/personal_path"), HttpGet]
+        public List<double[]> Get_personal_path(int person_id)
+        {
+            List<double[]> cords = new List<double[]>();
+            foreach (var pos in positions.PositionTable)
+            {
+                if (pos.person_ID == person_id)
+                {
+                    double[] cord = { pos._long, pos.lat };
+                    cords.Add(cord);
+                }
+            }
+            return cords;
+        }
+    }
+}
