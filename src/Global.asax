@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Tugas_APL.WebApiApplication" Language="C#" %>
