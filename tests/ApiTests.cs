@@ -2,7 +2,8 @@ using Xunit;
 
 namespace Tugas_APL.Tests
 {
-    public class ApiTests : IClassFixture<SiteFixture>
+    [Collection("site")]
+    public class ApiTests
     {
         private readonly SiteFixture site;
 

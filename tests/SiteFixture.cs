@@ -4,6 +4,7 @@ using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
+using Xunit;
 
 namespace Tugas_APL.Tests
 {
@@ -57,5 +58,10 @@ namespace Tugas_APL.Tests
             Process.Start("kill", site.Id.ToString()).WaitForExit();
             site.WaitForExit();
         }
+    }
+
+    [CollectionDefinition("site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
     }
 }
