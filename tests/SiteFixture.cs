@@ -25,7 +25,7 @@ namespace Tugas_APL.Tests
             }
             File.Delete(Path.Combine(root, "src/App_Data/tracing.db"));
             site = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = root, UseShellExecute = false });
-            for (int i = 0; i < 180; i++)
+            for (int i = 0; i < 180 && !site.HasExited; i++)
             {
                 try
                 {
