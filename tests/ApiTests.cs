@@ -14,7 +14,7 @@ namespace Tugas_APL.Tests
 
         private static string User(int id, string name, string pass)
         {
-            return "{\"user_ID\":" + id + ",\"username\":\"" + name + "\",\"password\":\"" + pass + "\",\"access_level\":\"admin\"}";
+            return "{\"user_ID\":" + id + ",\"username\":\"" + name + "\",\"password\":" + (pass == null ? "null" : "\"" + pass + "\"") + ",\"access_level\":\"admin\"}";
         }
 
         private static string Person(int id, string name, int condition)
@@ -24,16 +24,17 @@ namespace Tugas_APL.Tests
 
         private static string Position(int id, int person, string place, string time)
         {
-            return "{\"position_ID\":" + id + ",\"person_ID\":" + person + "," + place + ",\"date_time\":\"" + time + "\"}";
+            return "{\"position_ID\":" + id + ",\"person_ID\":" + person + "," + place + ",\"date_time\":" + (time == null ? "null" : "\"" + time + "\"") + "}";
         }
 
         [Fact]
         public void Users_are_created_read_replaced_and_deleted()
         {
             Assert.Equal(204, site.Send("PUT", "api/User", User(10, "ana", "pw")).Item1);
-            Assert.Contains(User(10, "ana", "pw"), site.Send("GET", "api/User").Item2);
+            Assert.Contains(User(10, "ana", null), site.Send("GET", "api/User").Item2);
             site.Send("POST", "api/User", User(10, "ana", "new"));
-            Assert.Equal(User(10, "ana", "new"), site.Send("GET", "api/User/10").Item2);
+            Assert.Equal(User(10, "ana", null), site.Send("GET", "api/User/10").Item2);
+            Assert.Equal("10", site.Send("POST", "api/User/auth_check?username=ana&pass=new").Item2);
             site.Send("DELETE", "api/User/10");
             Assert.Equal("null", site.Send("GET", "api/User/10").Item2);
         }
@@ -43,6 +44,7 @@ namespace Tugas_APL.Tests
         {
             site.Send("PUT", "api/User", User(20, "budi", "secret"));
             Assert.Equal("20", site.Send("POST", "api/User/auth_check?username=budi&pass=secret").Item2);
+            Assert.DoesNotContain("secret", site.Query("SELECT password FROM UserTable WHERE user_ID = 20"));
             Assert.Equal("-1", site.Send("POST", "api/User/auth_check?username=budi&pass=wrong").Item2);
             Assert.Equal("-1", site.Send("POST", "api/User/auth_check?username=nobody&pass=secret").Item2);
         }
@@ -52,7 +54,7 @@ namespace Tugas_APL.Tests
         {
             site.Send("PUT", "api/User", User(30, "citra", "pw"));
             Assert.Contains("[\"citra\"]", site.Send("GET", "api/values").Item2);
-            Assert.Equal(User(30, "citra", "pw"), site.Send("GET", "api/values/30").Item2);
+            Assert.Equal(User(30, "citra", null), site.Send("GET", "api/values/30").Item2);
         }
 
         [Fact]
@@ -88,9 +90,13 @@ namespace Tugas_APL.Tests
             site.Send("POST", "api/Person/32/Position", Position(33, 32, "\"_long\":106.8005,\"lat\":-6.2", "2020-01-31T10:04:00"));
             site.Send("POST", "api/Person/32/Position", Position(34, 32, "\"_long\":106.9,\"lat\":-6.2", "2020-01-31T12:06:00"));
             site.Send("POST", "api/Person/33/Position", Position(35, 33, "\"_long\":100.0,\"lat\":0.0", "2020-01-31T15:00:00"));
+            site.Send("POST", "api/Person/31/Position", Position(36, 31, "\"_long\":107.0,\"lat\":-6.2", "2020-01-31T13:59:59"));
+            site.Send("POST", "api/Person/32/Position", Position(37, 32, "\"_long\":107.0005,\"lat\":-6.2", "2020-01-31T14:04:00"));
+            site.Send("POST", "api/Person/31/Position", Position(38, 31, "\"_long\":108.0,\"lat\":-6.2", null));
+            site.Send("POST", "api/Person/32/Position", Position(39, 32, "\"_long\":108.0005,\"lat\":-6.2", null));
 
-            Assert.Equal("{\"Item1\":[[106.8,-6.2],[106.9,-6.2]],\"Item2\":[0,1]}", site.Send("GET", "api/Trace/31").Item2);
-            Assert.Equal("{\"Item1\":[[100.0,0.0]],\"Item2\":[0]}", site.Send("GET", "api/Trace/33").Item2);
+            Assert.Equal("{\"Item1\":[[106.8,-6.2],[106.9,-6.2],[107.0,-6.2],[108.0,-6.2]],\"Item2\":[0,1,0,1]}", site.Send("GET", "api/Trace/31").Item2);
+            Assert.Equal("{\"Item1\":[[100.0,0.0]],\"Item2\":[1]}", site.Send("GET", "api/Trace/33").Item2);
         }
 
         [Fact]

@@ -15,10 +15,11 @@ namespace Tugas_APL.Tests
     {
         public readonly HttpClient Client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8080/"), Timeout = TimeSpan.FromMinutes(2) };
         private readonly Process site;
+        private readonly string root;
 
         public SiteFixture()
         {
-            string root = AppContext.BaseDirectory;
+            root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "start.sh")))
             {
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
@@ -51,6 +52,14 @@ namespace Tugas_APL.Tests
             }
             var response = Client.SendAsync(request).Result;
             return ((int)response.StatusCode, response.Content.ReadAsStringAsync().Result);
+        }
+
+        public string Query(string sql)
+        {
+            var sqlite = Process.Start(new ProcessStartInfo("sqlite3", "src/App_Data/tracing.db \"" + sql + "\"") { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
+            string output = sqlite.StandardOutput.ReadToEnd();
+            sqlite.WaitForExit();
+            return output;
         }
 
         public void Dispose()

@@ -41,10 +41,7 @@ namespace Tugas_APL.Controllers
                     flag_risky = 1;
                     if (pos.person_ID == person_id)
                     {
-                        if (persons.PersonTable.Where(x => x.person_ID == person_id).SingleOrDefault().condition == 1)
-                        {
-                            continue;
-                        }
+                        continue;
                     }
                     int check = idx[i];
                     var checkPos = positions.PositionTable.Where(x => x.position_ID == check).SingleOrDefault();
@@ -58,22 +55,14 @@ namespace Tugas_APL.Controllers
                     double dlong = Math.Abs(pos._long - checkPos._long);
 
                     dist = Math.Sqrt(Math.Pow(dlat * rumus_x, 2) + Math.Pow(dlong * rumus_y, 2));
-                    if (dist <= (double)100)
+                    if (dist <= (double)100 && pos.date_time.HasValue && checkPos.date_time.HasValue)
                     {
-                        string hour1 = string.Format("{0:dd/MM/yyyy/HH}", pos.date_time);
-                        string hour2 = string.Format("{0:dd/MM/yyyy/HH}", checkPos.date_time);
+                        long sec = (long)Math.Abs((pos.date_time.Value - checkPos.date_time.Value).TotalSeconds);
 
-                        if (hour1.Equals(hour2))
+                        if(sec <= 5*60)
                         {
-                            long minsec1 = Math.Abs(long.Parse(string.Format("{0:mm}", pos.date_time)) - long.Parse(string.Format("{0:mm}", checkPos.date_time)));
-                            long minsec2 = Math.Abs(long.Parse(string.Format("{0:ss}", pos.date_time)) - long.Parse(string.Format("{0:ss}", checkPos.date_time)));
-                            long sec = minsec1*60+minsec2;
-                            
-                            if(sec <= 5*60)
-                            {
-                                flag_risky = 0;
-                                break;
-                            }
+                            flag_risky = 0;
+                            break;
                         }
                     }                   
                 }
@@ -96,6 +85,16 @@ namespace Tugas_APL.Controllers
                 }
             }
             return cords;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                persons.Dispose();
+                positions.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

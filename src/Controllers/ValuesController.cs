@@ -30,7 +30,12 @@ namespace Tugas_APL.Controllers
         {
             using (UserModel users = new UserModel())
             {
-                return users.UserTable.Where(x => x.user_ID == id).SingleOrDefault();
+                var user = users.UserTable.Where(x => x.user_ID == id).SingleOrDefault();
+                if (user != null)
+                {
+                    user.password = null;
+                }
+                return user;
             }
         }
 

@@ -38,7 +38,10 @@ namespace Tugas_APL.Controllers.Person
         public void Post([FromBody] PersonTable new_person)
         {
             var old_person = persons.PersonTable.Where(x => x.person_ID == new_person.person_ID).SingleOrDefault();
-            persons.PersonTable.Remove(old_person);
+            if (old_person != null)
+            {
+                persons.PersonTable.Remove(old_person);
+            }
             persons.PersonTable.Add(new_person);
             persons.SaveChanges();
         }
@@ -61,7 +64,10 @@ namespace Tugas_APL.Controllers.Person
         public void Delete(int id)
         {
             var person = persons.PersonTable.Where(x => x.person_ID == id).SingleOrDefault();
-            persons.PersonTable.Remove(person);
+            if (person != null)
+            {
+                persons.PersonTable.Remove(person);
+            }
             persons.SaveChanges();
         }
         
@@ -69,9 +75,22 @@ namespace Tugas_APL.Controllers.Person
         [Route("api/Person/{person_id:int}/Position/{position_id:int}")]
         public void Delete(int person_id, int position_id)
         {
-            var position = positions.PositionTable.Where(x => x.position_ID == position_id).SingleOrDefault();
-            positions.PositionTable.Remove(position);
+            var position = positions.PositionTable.Where(x => x.person_ID == person_id && x.position_ID == position_id).SingleOrDefault();
+            if (position != null)
+            {
+                positions.PositionTable.Remove(position);
+            }
             positions.SaveChanges();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                persons.Dispose();
+                positions.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }
