@@ -47,14 +47,14 @@ namespace Tugas_APL.Controllers
                     var checkPos = positions.PositionTable.Where(x => x.position_ID == check).SingleOrDefault();
 
                     double lat_r = (pos.lat + checkPos.lat)/2;
-                    double rumus_x = 111132.954 - 559.822*Math.Cos(2*lat_r*Math.PI/180)+1.175*Math.Cos(4*lat_r*Math.PI/180);
+                    double meter_per_lat = 111132.954 - 559.822*Math.Cos(2*lat_r*Math.PI/180)+1.175*Math.Cos(4*lat_r*Math.PI/180);
 
-                    double rumus_y = 111132.950002827726326648015081882*Math.Cos(lat_r*Math.PI/180);
+                    double meter_per_long = 111132.950002827726326648015081882*Math.Cos(lat_r*Math.PI/180);
 
                     double dlat = Math.Abs(pos.lat - checkPos.lat);
                     double dlong = Math.Abs(pos._long - checkPos._long);
 
-                    dist = Math.Sqrt(Math.Pow(dlat * rumus_x, 2) + Math.Pow(dlong * rumus_y, 2));
+                    dist = Math.Sqrt(Math.Pow(dlat * meter_per_lat, 2) + Math.Pow(dlong * meter_per_long, 2));
                     if (dist <= (double)100 && pos.date_time.HasValue && checkPos.date_time.HasValue)
                     {
                         long sec = (long)Math.Abs((pos.date_time.Value - checkPos.date_time.Value).TotalSeconds);
