@@ -10,7 +10,6 @@ namespace Tugas_APL.Controllers
 {
     public class TraceController: ApiController
     {
-        PersonModel persons = new PersonModel();
         PositionModel positions = new PositionModel();
         
         [Route("api/Trace/{person_ID:int}"), HttpGet]
@@ -30,9 +29,7 @@ namespace Tugas_APL.Controllers
                 }
             }
 
-            int[] idx = arr_idx.ToArray();
-
-            for (int i = 0; i < idx.Length; i++)
+            for (int i = 0; i < arr_idx.Count; i++)
             {
                 int flag_risky = 0;
                 double dist=-1;
@@ -43,7 +40,7 @@ namespace Tugas_APL.Controllers
                     {
                         continue;
                     }
-                    int check = idx[i];
+                    int check = arr_idx[i];
                     var checkPos = positions.PositionTable.Where(x => x.position_ID == check).SingleOrDefault();
 
                     double lat_r = (pos.lat + checkPos.lat)/2;
@@ -55,7 +52,7 @@ namespace Tugas_APL.Controllers
                     double dlong = Math.Abs(pos._long - checkPos._long);
 
                     dist = Math.Sqrt(Math.Pow(dlat * meter_per_lat, 2) + Math.Pow(dlong * meter_per_long, 2));
-                    if (dist <= (double)100 && pos.date_time.HasValue && checkPos.date_time.HasValue)
+                    if (dist <= 100 && pos.date_time.HasValue && checkPos.date_time.HasValue)
                     {
                         long sec = (long)Math.Abs((pos.date_time.Value - checkPos.date_time.Value).TotalSeconds);
 
@@ -91,7 +88,6 @@ namespace Tugas_APL.Controllers
         {
             if (disposing)
             {
-                persons.Dispose();
                 positions.Dispose();
             }
             base.Dispose(disposing);
